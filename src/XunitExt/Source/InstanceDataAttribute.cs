@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using TypeResolver;
+
+namespace XunitExt
+{
+	public class InstanceDataAttribute : DataAttribute
+	{
+		public override IEnumerable<object[]> GetData(MethodInfo methodUnderTest, Type[] parameterTypes)
+		{
+			IInstanceCreator[][] creators = parameterTypes.Select(t => TypeCreator.GetCreators(t)).ToArray();
+
+		    foreach (var creator in creators.Permute())
+		    {
+                yield return creator.Select(instanceCreator => instanceCreator.CreateInstance()).ToArray();
+		    }
+		}
+	}
+}
