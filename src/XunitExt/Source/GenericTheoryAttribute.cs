@@ -6,6 +6,7 @@ using TypeResolver;
 using TypeResolver.Extensions;
 using TypeResolver.Internal;
 using Xunit;
+using Xunit.Extensions;
 using Xunit.Sdk;
 using XunitExt;
 

@@ -1,0 +1,7 @@
+namespace TypeResolver
+{
+	public interface IInstanceCreator
+	{
+		object CreateInstance();
+	}
+}
