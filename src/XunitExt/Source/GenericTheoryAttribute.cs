@@ -8,7 +8,6 @@ using TypeResolver.Internal;
 using Xunit;
 using Xunit.Extensions;
 using Xunit.Sdk;
-using XunitExt;
 
 namespace XunitExt
 {
