@@ -13,10 +13,10 @@ namespace XunitExt
 		{
 			IInstanceCreator[][] creators = parameterTypes.Select(t => TypeCreator.GetCreators(t)).ToArray();
 
-		    foreach (var creator in creators.Permute())
-		    {
-                yield return creator.Select(instanceCreator => instanceCreator.CreateInstance()).ToArray();
-		    }
+			foreach (var combination in creators.Permute())
+			{
+				yield return combination.Select(instanceCreator => instanceCreator.CreateInstance()).ToArray();
+			}
 		}
 	}
 }
